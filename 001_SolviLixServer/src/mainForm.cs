@@ -676,7 +676,7 @@ namespace SolviLixServer
         }
 
         /// <summary>
-        /// Runs on whichever thread raises the event. CONNECT shows the sending light; any other
+        /// Runs on whichever thread raises the event. send shows the sending light; any other
         /// value leaves the light unchanged.
         /// </summary>
         private void t_TransmitterLightEvent(TransmitterEventArgs e)
@@ -688,16 +688,16 @@ namespace SolviLixServer
 
             switch (e.light)
             {
-                case TransmitterEventArgs.Light.GREEN:
+                case TransmitterEventArgs.Light.green:
                     this.GoGreenLight(e.index);
                     break;
-                case TransmitterEventArgs.Light.YELLOW:
+                case TransmitterEventArgs.Light.yellow:
                     this.GoYellowLight(e.index);
                     break;
-                case TransmitterEventArgs.Light.RED:
+                case TransmitterEventArgs.Light.red:
                     this.GoRedLight(e.index);
                     break;
-                case TransmitterEventArgs.Light.CONNECT:
+                case TransmitterEventArgs.Light.send:
                     this.GoSendLight(e.index);
                     break;
             }
@@ -718,16 +718,16 @@ namespace SolviLixServer
             {
                 switch (e.light)
                 {
-                    case TransmitterEventArgs.Light.GREEN:
+                    case TransmitterEventArgs.Light.green:
                         this.GoGreenLight(i);
                         break;
-                    case TransmitterEventArgs.Light.YELLOW:
+                    case TransmitterEventArgs.Light.yellow:
                         this.GoYellowLight(i);
                         break;
-                    case TransmitterEventArgs.Light.RED:
+                    case TransmitterEventArgs.Light.red:
                         this.GoRedLight(i);
                         break;
-                    case TransmitterEventArgs.Light.CONNECT:
+                    case TransmitterEventArgs.Light.send:
                         this.GoSendLight(i);
                         break;
                 }
@@ -921,7 +921,7 @@ namespace SolviLixServer
 
         /// <summary>
         /// Watches the whole folder for files with the same extension. For example,
-        /// "C:\Stats\game.xml" gives path "C:\Stats\" and filter "*.xml". watcher_FileChanged
+        /// "C:\Stats\game.xml" gives path "C:\Stats" and filter "*.xml". watcher_FileChanged
         /// narrows this to the exact name.
         /// </summary>
         private void fileWatcher()
@@ -929,7 +929,7 @@ namespace SolviLixServer
             string ext = set.filePath.Remove(0, set.filePath.LastIndexOf(".") + 1);
             watcher.Filter = "*." + ext;
             watcher.Changed += watcher_FileChanged;
-            watcher.Path = set.filePath.Remove(set.filePath.LastIndexOf("\\") + 1);
+            watcher.Path = Path.GetDirectoryName(set.filePath);
             watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime;
 
             watcher.EnableRaisingEvents = true;
@@ -941,7 +941,7 @@ namespace SolviLixServer
         /// </summary>
         void watcher_FileChanged(object sender, FileSystemEventArgs e)
         {
-            if (e.Name.ToUpper() == set.filePath.Substring(set.filePath.LastIndexOf("\\") + 1).ToUpper())
+            if (e.Name.ToUpper() == Path.GetFileName(set.filePath).ToUpper())
             {
                 DoTransmission();
             }
@@ -1340,7 +1340,7 @@ namespace SolviLixServer
                 return;
             }
 
-            helper.checkConnection();
+            DrariNexHelpers.checkConnection();
 
             // An empty path only shows a message; nothing starts.
             if (set.filePath == "")
@@ -1803,7 +1803,7 @@ namespace SolviLixServer
         {
             this.helper.DetectOtherInstances();
             showLoadPanel("Establishing connection with "+helper.companyName, true);
-            helper.checkConnection();
+            DrariNexHelpers.checkConnection();
             if (!Transmitter.checkService(set.webServiceAddress + "?command=ping"))
             {
                 if (!Transmitter.checkService(set.webserverPrimaryAddress + "?command=ping"))
@@ -2079,7 +2079,7 @@ namespace SolviLixServer
                     xmlDoc.AppendChild(root);
                     HttpPost post = new HttpPost(set.webServiceAddress, xmlDoc.OuterXml);
                     post.Post();
-                    if (post.PostSuccessful == HttpPost.SuccessfulPost.Yes)
+                    if (post.PostSuccessful == HttpPost.SuccessfulPost.Success)
                     {
                         XmlDocument newdoc = new XmlDocument();
 

@@ -252,7 +252,7 @@ namespace SolviLix
                 poster = new HttpPost(PostAddress, PostContent.OuterXml);
                 poster.Post();
 
-                if (poster.PostSuccessful == HttpPost.SuccessfulPost.success)
+                if (poster.PostSuccessful == HttpPost.SuccessfulPost.Success)
                 {
                     PostResponse = poster.PostResponse;
                     CheckResponse();

@@ -51,6 +51,18 @@ namespace QuavaVik {
 
         public DrariNexSettings set = new DrariNexSettings();
 
+        // Branding and service of the full edition; ReadConfigXML replaces them for the limited
+        // and licensed editions.
+        public const string CONFIG_XML = "BroadcastrConfig.xml";
+        public string companyName = "DrariNex";
+        public string appName = "DrariNex Broadcastr";
+        public string appId = "broadcastr";
+        public string userGuide = "http://www.portal.example/broadcastr/userguide.pdf";
+        public string ApiAddress = "http://api.scorefeed.example/ws/";
+        public string ApiFallback = "http://backup.scorefeed.example/ws/";
+        public string graphicFile = "";
+        public int ftpDestinations = 7;
+
         private System.Diagnostics.TextWriterTraceListener tr2;
         private System.ComponentModel.IContainer components;
         private Label lblTxt1;
@@ -1383,6 +1395,87 @@ namespace QuavaVik {
          return true;
         }
 
+
+        public bool CheckSoftwareType(String file) {
+            try {
+                XmlDocument xDoc = new XmlDocument();
+                xDoc.Load(file);
+                if (GetStatsTypeText(xDoc.DocumentElement.Name) != "Other") {
+                    return true;
+                }
+            } catch (Exception) {
+                // not XML, so not a stats file either
+            }
+            System.Media.SystemSounds.Hand.Play();
+            MessageBox.Show("The file you are transmitting is not a live stats file of a sport that " + appName + " supports. Please select the XML file that your stats software writes.", "Unsupported stats file", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
+        }
+
+        /// <summary>
+        /// Reads the branding of the limited or licensed edition from the XML file beside the
+        /// program. A missing or unreadable file leaves the defaults.
+        /// </summary>
+        public void ReadConfigXML(int limited, int licensed) {
+            try {
+                XmlDocument xDoc = new XmlDocument();
+                xDoc.Load(Path.Combine(Application.StartupPath, CONFIG_XML));
+                XmlNode edition = xDoc.SelectSingleNode("//Edition[@type='" + (licensed == 1 ? "licensed" : "limited") + "']");
+                companyName = ConfigValue(edition, "companyName", companyName);
+                appName = ConfigValue(edition, "appName", appName);
+                appId = ConfigValue(edition, "appId", appId);
+                graphicFile = Path.Combine(Application.StartupPath, ConfigValue(edition, "graphicFile", graphicFile));
+                ftpDestinations = Int32.Parse(ConfigValue(edition, "ftpDestinations", ftpDestinations.ToString()));
+                ApiAddress = ConfigValue(edition, "ApiAddress", ApiAddress);
+                ApiFallback = ConfigValue(edition, "ApiFallback", ApiFallback);
+                userGuide = ConfigValue(edition, "userGuide", userGuide);
+                set.confuser = ConfigValue(edition, "confuser", set.confuser);
+                set.confpass = ConfigValue(edition, "confpass", set.confpass);
+            } catch (Exception) {
+                // keep the defaults
+            }
+        }
+
+        private static String ConfigValue(XmlNode edition, String name, String current) {
+            return !IsElementEmptyOrNull(edition[name]) ? edition[name].InnerText : current;
+        }
+
+        /// <summary>
+        /// Asks the web service whether this installation is licensed. Anything but a yes ends
+        /// the program.
+        /// </summary>
+        public void CheckLicense() {
+            String message = "Unable to verify the license of " + appName + ". Please verify your internet connection or contact " + companyName + " support.";
+            try {
+                XmlDocument xDoc = new XmlDocument();
+                XmlElement responseNode = xDoc.CreateElement("BCSResponse");
+                XmlElement methodNode = xDoc.CreateElement("Method");
+                methodNode.InnerText = "checkLicense";
+                XmlElement appIdNode = xDoc.CreateElement("AppId");
+                appIdNode.InnerText = appId;
+                responseNode.AppendChild(methodNode);
+                responseNode.AppendChild(appIdNode);
+                xDoc.AppendChild(responseNode);
+
+                HttpPost httpPost = new HttpPost(set.webServiceAddress, xDoc.OuterXml);
+                httpPost.Post();
+
+                if (httpPost.PostSuccessful == HttpPost.SuccessfulPost.Success) {
+                    XmlDocument recDoc = new XmlDocument();
+                    recDoc.LoadXml(httpPost.PostResponse);
+                    if (recDoc.DocumentElement.Name == "BCSResponse" && recDoc.DocumentElement.InnerText == "1") {
+                        return;
+                    }
+                    if (recDoc.DocumentElement.Name == "BCSError") {
+                        message = recDoc.GetElementsByTagName("error").Item(0).InnerText;
+                    }
+                }
+            } catch (Exception) {
+                // not licensed
+            }
+            System.Media.SystemSounds.Hand.Play();
+            MessageBox.Show(message, "License check failed", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            Environment.Exit(1);
+        }
 
         public DrariNexHelpers.XmlInfo GetEventXmlID(String xmlpath) {
             DrariNexHelpers.XmlInfo xmlInfo = new DrariNexHelpers.XmlInfo();
