@@ -224,6 +224,262 @@ namespace SolviLixServer
             }
         }
 
+        /// <summary>
+        /// The old pages tabPage1 to tabPage15 are no longer shown. Most of them are never
+        /// created, so null entries are skipped.
+        /// </summary>
+        public void HideTabs()
+        {
+            TabPage[] oldTabs = new TabPage[]
+            {
+                tabPage1, tabPage2, tabPage3, tabPage4, tabPage5, tabPage6, tabPage7, tabPage8,
+                tabPage9, tabPage10, tabPage11, tabPage12, tabPage13, tabPage14, tabPage15
+            };
+            foreach (TabPage page in oldTabs)
+            {
+                if (page != null && copyTab.TabPages.Contains(page))
+                {
+                    copyTab.TabPages.Remove(page);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Selects the page whose Name is name, e.g. "transTab". An unknown name, or a page
+        /// removed by HideTabs or limited mode, leaves the selection as it is.
+        /// </summary>
+        public void SetVisibleTab(string name)
+        {
+            foreach (TabPage page in copyTab.TabPages)
+            {
+                if (page.Name == name)
+                {
+                    copyTab.SelectedTab = page;
+                    return;
+                }
+            }
+        }
+
+        private void saveBtn_Click(object sender, EventArgs e)
+        {
+            // A grid cell still being edited is committed first, so its value is saved too.
+            dataGrid.EndEdit();
+
+            set.filePath = fileTxt.Text;
+            set.copyFile = tempChk.Checked;
+            if (tempChk.Checked)
+            {
+                set.temporaryFolderLocation = tempFolderTxt.Text;
+            }
+            else
+            {
+                set.temporaryFolderLocation = "";
+            }
+            set.logging = logChk.Checked;
+            set.logfile = logFolderTxt.Text;
+
+            // Index 0 is the cloud server in the single fields; grid row i holds index i + 1.
+            set.ftpFile[0] = ftpNameTxt.Text;
+            set.ftpAddress[0] = ftpServerTxt.Text;
+            set.ftpPath[0] = ftpPathTxt.Text;
+            set.username[0] = usernameTxt.Text;
+            set.password[0] = passwordTxt.Text;
+            for (int i = 1; i < this.main.ftpDestinations && i - 1 < dataGrid.Rows.Count; i++)
+            {
+                DataGridViewRow row = dataGrid.Rows[i - 1];
+                // Convert.ToString gives "" for an empty cell, and Convert.ToBoolean gives false.
+                set.ftpTitle[i] = Convert.ToString(row.Cells[0].Value);
+                set.ftpAddress[i] = Convert.ToString(row.Cells[1].Value);
+                set.ftpPath[i] = Convert.ToString(row.Cells[2].Value);
+                set.ftpFile[i] = Convert.ToString(row.Cells[3].Value);
+                set.username[i] = Convert.ToString(row.Cells[4].Value);
+                set.password[i] = Convert.ToString(row.Cells[5].Value);
+                set.setFtpPassive(i, Convert.ToBoolean(row.Cells[6].Value));
+                set.setZzz(i, Convert.ToBoolean(row.Cells[7].Value));
+            }
+
+            set.netcopyPath = copyPathTxt.Text;
+            set.netcopyFilename = copyNameTxt.Text;
+            set.checkUpdates = chkUpdate.Checked;
+            set.httpmode = chkHttpMode.Checked;
+            set.autoRefresh = chkAutoRefresh.Checked;
+            set.rememberLogin = chkRemember.Checked;
+            set.webServiceAddress = txtUrl.Text;
+
+            // With nothing selected the stored type, possibly -1 (not detected yet), is kept.
+            if (comboVersion.SelectedIndex == 0)
+            {
+                set.statcrewType = 0;
+            }
+            else if (comboVersion.SelectedIndex == 1)
+            {
+                set.statcrewType = 1;
+            }
+
+            if (gametrackerTxt.Text.Trim() == "")
+            {
+                helper.EventGTID = null;
+            }
+            else
+            {
+                helper.EventGTID = gametrackerTxt.Text.Trim();
+            }
+
+            set.Save();
+            AdvancedOptions_Closing();
+        }
+
+        private void cancelBtn_Click(object sender, EventArgs e)
+        {
+            AdvancedOptions_Closing();
+        }
+
+        /// <summary>
+        /// The window's close box acts like Cancel: the form is only hidden, as the other close
+        /// paths expect. Closing for any other reason, such as the application exiting, goes on.
+        /// </summary>
+        private void AdvancedOptions_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                AdvancedOptions_Closing();
+            }
+        }
+
+        private void btnStatBrowse_Click(object sender, EventArgs e)
+        {
+            string file = helper.GetUploadFile(fileTxt.Text, "");
+            if (!string.IsNullOrEmpty(file))
+            {
+                fileTxt.Text = file;
+            }
+        }
+
+        /// <summary>
+        /// The readStatCrew form re-enables this form when it hides itself. The file it found is
+        /// picked up in readstatcrew_VisibleChanged.
+        /// </summary>
+        private void btnStatRead_Click(object sender, EventArgs e)
+        {
+            if (readstatcrew == null || readstatcrew.IsDisposed)
+            {
+                readstatcrew = new readStatCrew(helper);
+            }
+            readstatcrew.SendForm(this);
+            // readstatcrew is static and may have been opened by an earlier AdvancedOptions, so
+            // the handler is attached per opening and detached again once it has run.
+            readstatcrew.VisibleChanged -= readstatcrew_VisibleChanged;
+            readstatcrew.VisibleChanged += readstatcrew_VisibleChanged;
+            readstatcrew.Show();
+            this.Enabled = false;
+        }
+
+        private void readstatcrew_VisibleChanged(object sender, EventArgs e)
+        {
+            if (readstatcrew.Visible)
+            {
+                return;
+            }
+            readstatcrew.VisibleChanged -= readstatcrew_VisibleChanged;
+            // The file stays null until a read succeeds, and then keeps the last file read.
+            string file = readstatcrew.GetStatCrewFile();
+            if (file != null)
+            {
+                fileTxt.Text = file;
+            }
+        }
+
+        private void folderBrowser_Click(object sender, EventArgs e)
+        {
+            if (myBrowser.ShowDialog() == DialogResult.OK)
+            {
+                tempFolderTxt.Text = myBrowser.SelectedPath;
+            }
+        }
+
+        private void logBrowserBtn_Click(object sender, EventArgs e)
+        {
+            if (logBrowser.ShowDialog() == DialogResult.OK)
+            {
+                logFolderTxt.Text = logBrowser.SelectedPath + "/ftplog.txt";
+            }
+        }
+
+        /// <summary>
+        /// Adds the chosen folder to the ";"-separated list, e.g. "C:\a" becomes "C:\a;D:\b".
+        /// </summary>
+        private void copybrowseBtn_Click(object sender, EventArgs e)
+        {
+            if (copyBrowser.ShowDialog() == DialogResult.OK)
+            {
+                if (copyPathTxt.Text.Trim() == "")
+                {
+                    copyPathTxt.Text = copyBrowser.SelectedPath;
+                }
+                else if (copyPathTxt.Text.EndsWith(";"))
+                {
+                    copyPathTxt.Text = copyPathTxt.Text + copyBrowser.SelectedPath;
+                }
+                else
+                {
+                    copyPathTxt.Text = copyPathTxt.Text + ";" + copyBrowser.SelectedPath;
+                }
+            }
+        }
+
+        private void tempChk_CheckedChanged(object sender, EventArgs e)
+        {
+            toggleCopy();
+        }
+
+        private void logChk_CheckedChanged(object sender, EventArgs e)
+        {
+            logBrowserBtn.Enabled = logChk.Checked;
+            logFolderTxt.Enabled = logChk.Checked;
+        }
+
+        /// <summary>
+        /// The Clear button empties its row; the destination is removed from the settings on Save.
+        /// </summary>
+        private void dataGrid_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex != Clear.Index)
+            {
+                return;
+            }
+            DataGridViewRow row = dataGrid.Rows[e.RowIndex];
+            for (int c = 0; c < 6; c++)
+            {
+                row.Cells[c].Value = "";
+            }
+            row.Cells[6].Value = false;
+            row.Cells[7].Value = false;
+        }
+
+        private void resetLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            txtUrl.Text = set.getDefaultUrl();
+        }
+
+        private void btnClearLog_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                System.IO.File.WriteAllText(logFolderTxt.Text, "");
+                MessageBox.Show("The log file has been cleared.", "Clear Log");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The log file could not be cleared: " + ex.Message, "Clear Log", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnSendLog_Click(object sender, EventArgs e)
+        {
+            helper.PostLogFile(main.getLogText());
+        }
+
         private Label label19;
         private Label label18;
         private DataGridView dataGrid;

@@ -142,6 +142,7 @@ namespace QuavaVik
                 StreamReader sr = new StreamReader(resp.GetResponseStream());
 
                 PostResponse = sr.ReadToEnd();
+                resp.Close();
                 PostSuccessful = SuccessfulPost.Success;
 
             }
