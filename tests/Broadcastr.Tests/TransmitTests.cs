@@ -71,12 +71,37 @@ namespace Broadcastr.Tests
             List<string> seen = Ui.Answering(DialogResult.No, () =>
             {
                 Ui.StatsFile("G2", 61);
-                // Here a transmitter's stop can take the FTP client's 25 s timeout, so the wait
-                // is longer.
-                Assert.True(Ui.WaitFor(() => !Transmitting(main), 70000));
+                Assert.True(Ui.WaitFor(() => !Transmitting(main)));
             });
             Assert.Contains("Game XML Has changed!", seen[0]);
             Assert.DoesNotContain("gameid=\"G2\"", File.ReadAllText(team));
+            main.Dispose();
+        }
+
+        [Fact]
+        public void TheTimedRefreshRestartsARunningTransmissionWhenTheEventChanged()
+        {
+            mainForm main = LoadedMain(Ui.StatsFile("G1", 70));
+            Ui.Call(main, "setEventConfigTimer");
+            Ui.Click(main, "startBtn_Click");
+            Assert.True(Ui.WaitFor(() => Idle(main)));
+
+            string data = Path.Combine(Ui.StandIn, "data.xml");
+            string saved = File.ReadAllText(data);
+            try
+            {
+                File.WriteAllText(data, saved.Replace("<Title>Team Site FTP</Title>", "<Title>Team Site Live</Title>"));
+                Ui.Call(main, "EventConfigTimerElapsed", null, null);
+                Assert.True(Ui.WaitFor(() => Transmitting(main) && Idle(main) && main.getLogText().Contains("Team Site Live - Upload successful!")));
+            }
+            finally
+            {
+                File.WriteAllText(data, saved);
+            }
+            Assert.Contains("Event settings reloaded from server. Settings updated!", main.getLogText());
+            Ui.Call(main, "stopEventConfigTimer");
+            Ui.Click(main, "stopBtn_Click");
+            Assert.True(Ui.WaitFor(() => !Transmitting(main)));
             main.Dispose();
         }
 

@@ -20,7 +20,11 @@ namespace Broadcastr.Tests
         /// <summary>The stand-ins' work dir (stubs/with-standins.sh).</summary>
         public static readonly string StandIn = Environment.GetEnvironmentVariable("STANDIN_DIR") ?? "/tmp/broadcastr-standins";
 
-        public static bool WaitFor(Func<bool> done, int ms = 30000)
+        /// <summary>
+        /// Pumps this thread's messages until done. Now and then an FTP send or stop takes the
+        /// Transmitter's 25 s timeout, so the default allows well over that.
+        /// </summary>
+        public static bool WaitFor(Func<bool> done, int ms = 90000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             while (!done())
