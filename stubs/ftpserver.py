@@ -11,7 +11,7 @@ import xml.etree.ElementTree as ET
 
 from pyftpdlib.authorizers import DummyAuthorizer
 from pyftpdlib.handlers import FTPHandler
-from pyftpdlib.servers import FTPServer
+from pyftpdlib.servers import ThreadedFTPServer
 
 data_file, work_dir = sys.argv[1], sys.argv[2]
 port = int(sys.argv[3]) if len(sys.argv) > 3 else 21
@@ -33,6 +33,8 @@ for dest in data.iter("Destination"):
 FTPHandler.authorizer = authorizer
 FTPHandler.passive_ports = range(30000, 30050)
 FTPHandler.permit_privileged_ports = False
-server = FTPServer(("127.0.0.1", port), FTPHandler)
+# A thread per session: with the single-threaded FTPServer, passive uploads from Mono clients
+# stalled now and then.
+server = ThreadedFTPServer(("127.0.0.1", port), FTPHandler)
 print("FTP stand-in on 127.0.0.1:%d, accounts: %s" % (port, ", ".join(sorted(homes))), flush=True)
 server.serve_forever()
