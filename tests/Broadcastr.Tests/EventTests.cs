@@ -69,6 +69,7 @@ namespace Broadcastr.Tests
         [Fact]
         public void ImportIgnoresADocumentThatIsNotAConfiguration()
         {
+            Ui.FreshSettings();
             DrariNexHelpers helper = new DrariNexHelpers();
             helper.set.ftpAddress[0] = "ftp.example";
             helper.set.Save();

@@ -56,7 +56,7 @@ namespace Broadcastr.Tests
         [Fact]
         public void SettingsFileKeepsEachKindOfValue()
         {
-            System.IO.File.Delete("DrariNexSettings.xml");
+            Ui.FreshSettings();
             DrariNexSettings set = new DrariNexSettings();
             Assert.Equal(-1, set.statcrewType);
             Assert.True(set.firstrun);

@@ -20,6 +20,19 @@ namespace Broadcastr.Tests
         /// <summary>The stand-ins' work dir (stubs/with-standins.sh).</summary>
         public static readonly string StandIn = Environment.GetEnvironmentVariable("STANDIN_DIR") ?? "/tmp/broadcastr-standins";
 
+        static Ui()
+        {
+            // The settings file is named relative to the current folder; the tests keep theirs
+            // beside the test assembly.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        /// <summary>Settings start again from their defaults.</summary>
+        public static void FreshSettings()
+        {
+            File.Delete("DrariNexSettings.xml");
+        }
+
         /// <summary>
         /// Pumps this thread's messages until done. Now and then an FTP send or stop takes the
         /// Transmitter's 25 s timeout, so the default allows well over that.
@@ -136,7 +149,7 @@ namespace Broadcastr.Tests
         /// </summary>
         public static mainForm NewMain()
         {
-            File.Delete("DrariNexSettings.xml");
+            FreshSettings();
             mainForm main = new mainForm();
             CreateHandles(main);
             return main;
