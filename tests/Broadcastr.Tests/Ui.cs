@@ -70,10 +70,21 @@ namespace Broadcastr.Tests
                     {
                         if (f.Modal && f.Visible && !known.Contains(f))
                         {
+                            string text;
+                            try
+                            {
+                                text = f.Text + ": " + TextOf(f);
+                            }
+                            catch (Exception)
+                            {
+                                // read from this thread while the dialog is still being built;
+                                // the next look reads it
+                                continue;
+                            }
                             known.Add(f);
                             lock (seen)
                             {
-                                seen.Add(f.Text + ": " + TextOf(f));
+                                seen.Add(text);
                             }
                             f.BeginInvoke(new Action(() => f.DialogResult = answer));
                         }
