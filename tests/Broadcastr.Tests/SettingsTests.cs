@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using QuavaVik;
 using SolviLixServer;
@@ -67,7 +68,10 @@ namespace Broadcastr.Tests
             set.setActive(6, true);
             set.setFtpPassive(6, true);
             set.setZzz(5, true);
+            set.password[1] = "ftp-secret";
+            set.bcspass = "service-secret";
             set.Save();
+            Assert.DoesNotContain("secret", File.ReadAllText("DrariNexSettings.xml"));
 
             DrariNexSettings other = new DrariNexSettings();
             Assert.Equal(0, other.statcrewType);
@@ -79,10 +83,36 @@ namespace Broadcastr.Tests
             Assert.False(other.getZzz(6));
             Assert.True(other.getZzz(5));
             Assert.Equal("DrariNex Cloud", other.ftpTitle[0]);
+            Assert.Equal("ftp-secret", other.password[1]);
+            Assert.Equal("service-secret", other.bcspass);
 
             other.ClearActives();
             other.Save();
             Assert.False(new DrariNexSettings().getActive(6));
+        }
+
+        [Fact]
+        public void WithoutASettingsFileTheApplicationSettingsKeepEveryDestination()
+        {
+            QuavaVik.Properties.Settings app = QuavaVik.Properties.Settings.Default;
+            try
+            {
+                app.settingsPath = "";
+                DrariNexSettings set = new DrariNexSettings();
+                set.ftpAddress[0] = "ftp.cloud.example";
+                set.username[0] = "cloud";
+                set.setFtpPassive(2, true);
+                set.Save();
+
+                DrariNexSettings other = new DrariNexSettings();
+                Assert.Equal("ftp.cloud.example", other.ftpAddress[0]);
+                Assert.Equal("cloud", other.username[0]);
+                Assert.True(other.getFtpPassive(2));
+            }
+            finally
+            {
+                app.Reset();
+            }
         }
     }
 }

@@ -28,6 +28,22 @@ namespace Broadcastr.Tests
         }
 
         [Fact]
+        public void DialogButtonsCloseTheDialog()
+        {
+            Button yes = new Button();
+            yes.DialogResult = DialogResult.Yes;
+            DialogForm form = new DialogForm("text", "caption", new Button[] { yes });
+            form.Shown += (s, e) => yes.PerformClick();
+            Assert.Equal(DialogResult.Yes, form.ShowDialog());
+
+            Button plain = new Button();
+            form = new DialogForm("text", "caption", new Button[] { plain });
+            form.Show();
+            plain.PerformClick();
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
         public void StartFallsBackWhenTheServiceAndPrimaryDoNotAnswer()
         {
             mainForm main = Ui.NewMain();

@@ -144,8 +144,8 @@ namespace QuavaVik
 
 		private void MapButtons()
 		{
-			// Only direct children of the form are visited.
-			foreach (Control control in base.Controls)
+			// The buttons, OK and the caller's, all sit in the button panel.
+			foreach (Control control in this.DialogButtonPanel.Controls)
 			{
 				if (!(control is Button))
 				{

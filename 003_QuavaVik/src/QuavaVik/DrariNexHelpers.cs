@@ -444,6 +444,7 @@ namespace QuavaVik {
                 file1 = EventFile.Remove(0, EventFile.LastIndexOf("\\") + 1);
                 scwatcher.Filter = file1;
                 scwatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime;
+                scwatcher.Changed -= new FileSystemEventHandler(StatCrewLegacyINIChanged);
                 scwatcher.Changed += new FileSystemEventHandler(StatCrewLegacyINIChanged);
                 scwatcher.EnableRaisingEvents = true;
                 scwatcherSet = true;
@@ -895,7 +896,7 @@ namespace QuavaVik {
 
         public static bool Chance(int pct) {
             Random r = new Random();
-            if(r.Next(0, 100) <= pct) {
+            if(r.Next(0, 100) < pct) {
                 return true;
             }
             return false;
@@ -1008,6 +1009,8 @@ namespace QuavaVik {
                             errFile.Close();
 
                             XmlNode errCDataSection = xDoc.CreateCDataSection(err);
+                            errNode.AppendChild(errCDataSection);
+                            mailNode.AppendChild(errNode);
 
                         } else {
                             pathbroke = true;

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Security.Principal;
 using System.Security.AccessControl;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 
 namespace QuavaVik
@@ -328,7 +330,7 @@ namespace QuavaVik
                 webserverPrimaryAddress = LoadSetting("webserverPrimaryAddress", x);
                 webServiceAddress = LoadSetting("webServiceAddress", x);
                 bcsuser = LoadSetting("bcsuser", x);
-                bcspass = LoadSetting("bcspass", x);
+                bcspass = Unprotect(LoadSetting("bcspass", x));
                 _tray = LoadSetting("tray", x);
             
                 _checkUpdates = LoadSetting("checkUpdates", x);
@@ -356,7 +358,7 @@ namespace QuavaVik
                     ftpFile[ctr] = LoadSetting("ftpFile" + (ctr+1), x);
                     ftpPath[ctr] = LoadSetting("ftpPath" + (ctr+1), x);
                     username[ctr] = LoadSetting("username" + (ctr+1), x);
-                    password[ctr] = LoadSetting("password" + (ctr+1), x);
+                    password[ctr] = Unprotect(LoadSetting("password" + (ctr+1), x));
                 }
 
                 // LoadSetting returns null for any key the file lacks. CheckDefaults then fills
@@ -632,12 +634,11 @@ namespace QuavaVik
                     // If all else fails in a desktop application, try prompting the user for a path
                     string promptDialog;
                     // The prompt runs only when the desktop attempt throws, not when TestPath
-                    // simply returns false. The folder it returns is stored as the settings path
-                    // as it is, with no file name appended.
+                    // simply returns false. The settings file goes into the folder it returns.
                     promptDialog = promptForPath();
                     if (String.Empty != promptDialog)
                     {
-                        return promptDialog;
+                        return promptDialog + "\\" + file;
                     }
                 }
             }
@@ -745,7 +746,7 @@ namespace QuavaVik
                 xEl.AppendChild(bcsuser);
 
                 XmlElement bcspass = xmlDoc.CreateElement("bcspass");
-                bcspass.InnerText = this.bcspass;
+                bcspass.InnerText = Protect(this.bcspass);
                 xEl.AppendChild(bcspass);
 
                 XmlElement logfile = xmlDoc.CreateElement("logfile");
@@ -818,7 +819,7 @@ namespace QuavaVik
                     xEl.AppendChild(ftpUsername[i]);
 
                     ftpPassword[i] = xmlDoc.CreateElement("password" + destinationDescriptor);
-                    ftpPassword[i].InnerText = this.password[i].ToString();
+                    ftpPassword[i].InnerText = Protect(this.password[i].ToString());
                     xEl.AppendChild(ftpPassword[i]);
 
                     ftpPassive[i] = xmlDoc.CreateElement("ftpPassive" + destinationDescriptor);
@@ -858,6 +859,34 @@ namespace QuavaVik
         }
 
         /// <summary>
+        /// Encrypts a password for the settings file with the current Windows user's key.
+        /// </summary>
+        private static string Protect(string value)
+        {
+            if (String.IsNullOrEmpty(value))
+            {
+                return value;
+            }
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Decrypts a password read from the settings file. A value that was stored before
+        /// passwords were encrypted is returned as it is.
+        /// </summary>
+        private static string Unprotect(string value)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return value;
+            }
+        }
+
+        /// <summary>
         /// Save locally to Properties.Settings. This is a stopgap measure until P.S. has
         /// been completely replaced.
         /// </summary>
@@ -888,58 +917,70 @@ namespace QuavaVik
             set.webserverfallbackAddress = webserverfallbackAddress;
             set.webserverPrimaryAddress = webserverPrimaryAddress;
             set.webServiceAddress = webServiceAddress;
-            // Only destinations 2 to 7 are copied here. The first destination's address, file,
-            // path, login and flags are never written back to the application settings.
+            // The first destination's title and passive mode are fixed (RestoreDefaults), so
+            // only its other values are copied.
+            set.ftpAddress = ftpAddress[0];
             set.ftpAddress2 = ftpAddress[1];
             set.ftpAddress3 = ftpAddress[2];
             set.ftpAddress4 = ftpAddress[3];
             set.ftpAddress5 = ftpAddress[4];
             set.ftpAddress6 = ftpAddress[5];
             set.ftpAddress7 = ftpAddress[6];
-            // Empty strings left by a blank XML element make Convert.ToBoolean throw here.
-            // getActive turns empty into "False" only for the slots it is called on.
-            set.active2 = Convert.ToBoolean(_active[1]);
-            set.active3 = Convert.ToBoolean(_active[2]);
-            set.active4 = Convert.ToBoolean(_active[3]);
-            set.active5 = Convert.ToBoolean(_active[4]);
-            set.active6 = Convert.ToBoolean(_active[5]);
-            set.active7 = Convert.ToBoolean(_active[6]);
+            // The getters read the empty text that ClearActives leaves as false.
+            set.active1 = getActive(0);
+            set.active2 = getActive(1);
+            set.active3 = getActive(2);
+            set.active4 = getActive(3);
+            set.active5 = getActive(4);
+            set.active6 = getActive(5);
+            set.active7 = getActive(6);
             set.ftpTitle2 = ftpTitle[1];
             set.ftpTitle3 = ftpTitle[2];
             set.ftpTitle4 = ftpTitle[3];
             set.ftpTitle5 = ftpTitle[4];
             set.ftpTitle6 = ftpTitle[5];
             set.ftpTitle7 = ftpTitle[6];
+            set.ftpFile = ftpFile[0];
             set.ftpFile2 = ftpFile[1];
             set.ftpFile3 = ftpFile[2];
             set.ftpFile4 = ftpFile[3];
             set.ftpFile5 = ftpFile[4];
             set.ftpFile6 = ftpFile[5];
             set.ftpFile7 = ftpFile[6];
+            set.ftpPath = ftpPath[0];
             set.ftpPath2 = ftpPath[1];
             set.ftpPath3 = ftpPath[2];
             set.ftpPath4 = ftpPath[3];
             set.ftpPath5 = ftpPath[4];
             set.ftpPath6 = ftpPath[5];
             set.ftpPath7 = ftpPath[6];
+            set.username = username[0];
             set.username2 = username[1];
             set.username3 = username[2];
             set.username4 = username[3];
             set.username5 = username[4];
             set.username6 = username[5];
             set.username7 = username[6];
+            set.password = password[0];
             set.password2 = password[1];
             set.password3 = password[2];
             set.password4 = password[3];
             set.password5 = password[4];
             set.password6 = password[5];
             set.password7 = password[6];
-            set.zzz2 = Convert.ToBoolean(_zzz[1]);
-            set.zzz3 = Convert.ToBoolean(_zzz[2]);
-            set.zzz4 = Convert.ToBoolean(_zzz[3]);
-            set.zzz5 = Convert.ToBoolean(_zzz[4]);
-            set.zzz6 = Convert.ToBoolean(_zzz[5]);
-            set.zzz7 = Convert.ToBoolean(_zzz[6]);
+            set.zzz = getZzz(0);
+            set.zzz2 = getZzz(1);
+            set.zzz3 = getZzz(2);
+            set.zzz4 = getZzz(3);
+            set.zzz5 = getZzz(4);
+            set.zzz6 = getZzz(5);
+            set.zzz7 = getZzz(6);
+            set.ftpPassive2 = getFtpPassive(1);
+            set.ftpPassive3 = getFtpPassive(2);
+            set.ftpPassive4 = getFtpPassive(3);
+            set.ftpPassive5 = getFtpPassive(4);
+            set.ftpPassive6 = getFtpPassive(5);
+            set.ftpPassive7 = getFtpPassive(6);
             set.Save();
         }
 
@@ -1198,6 +1239,10 @@ namespace QuavaVik
                     for (int i = 0; i < settingsObject.Count; i++)
                     {
                         XmlNode currentSettingsNode = settingsObject[i];
+                        if (currentSettingsNode.NodeType != XmlNodeType.Element)
+                        {
+                            continue;
+                        }
                         // Matching is by element name anywhere under the current root, and only
                         // the first match is updated. Names the file does not contain are appended
                         // as new elements.
@@ -1209,9 +1254,6 @@ namespace QuavaVik
                         }
                         else
                         {
-                            // A node that is not an element, such as a comment or text, has a Name
-                            // like "#comment". CreateElement throws on that name, and the catch
-                            // below drops the whole import without saving.
                             XmlElement newSetting = applySettings.CreateElement(currentSettingsNode.Name);
                             newSetting.InnerText = currentSettingsNode.InnerText;
                             currentSettingsNodes.AppendChild(newSetting);

@@ -101,9 +101,9 @@ namespace QuavaVik
             // Timeout is in milliseconds, so 8000 gives eight seconds.
             req.Timeout = 8000;
             req.Method = "POST";
-            // ASCII encoding turns each non-ASCII character into '?', so the byte count always
-            // equals the character count.
-            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(PostParam);
+            // UTF-8 keeps accented and other non-ASCII characters, so the byte count can exceed
+            // the character count.
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(PostParam);
             Stream os = null;
             
 
@@ -134,20 +134,27 @@ namespace QuavaVik
             {
                 // An HTTP error status throws WebException here, so its text goes to PostError
                 // rather than PostResponse.
-                WebResponse resp = req.GetResponse();
-                if (resp == null)
+                using (WebResponse resp = req.GetResponse())
                 {
-                    PostResponse = null;
+                    if (resp == null)
+                    {
+                        PostResponse = null;
+                    }
+                    using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
+                    {
+                        PostResponse = sr.ReadToEnd();
+                    }
                 }
-                StreamReader sr = new StreamReader(resp.GetResponseStream());
-
-                PostResponse = sr.ReadToEnd();
-                resp.Close();
+                PostError = null;
                 PostSuccessful = SuccessfulPost.Success;
 
             }
             catch (WebException ex)
             {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
                 PostError = "HttpPost: Request error: " + ex.Message;
                 PostSuccessful = SuccessfulPost.Failed;
                 m_postresponse = null;
