@@ -309,6 +309,7 @@ namespace SolviLixServer
                         return;
                     }
                     e.Cancel = true;
+                    return;
                 }
             }
             this.SaveSettings();
@@ -447,6 +448,7 @@ namespace SolviLixServer
                     t.TransmitterStopEvent -= t_TransmitterStopEvent;
                     t.TransmitterStartErrorEvent -= t_TransmitterStartErrorEvent;
                     t.TransmitterLightEvent -= t_TransmitterLightEvent;
+                    t.TransmitComplete -= TransmitComplete;
                 }
 
                 // The UI switches to its stop state before the copy and checks. cancelStart puts
@@ -604,12 +606,14 @@ namespace SolviLixServer
                     helper.scwatcher.EnableRaisingEvents = true;
                 }
             }
-            catch (FileNotFoundException)
+            catch (IOException)
             {
-                // The cloud light goes red and any started transmitters are told to stop.
+                // The cloud light goes red, any started transmitters are told to stop and the UI
+                // goes back to its start state.
                 MessageBox.Show("I'm having trouble accessing your StatCrew XML file. This might be caused by TASFTP running at the same time. Try again and if the problem persists, please contact " + helper.companyName + " Support");
                 GoRedLight(0);
                 StopAllTrans();
+                cancelStart();
                 return;
             }
         }
@@ -634,8 +638,9 @@ namespace SolviLixServer
 
         /// <summary>
         /// Raised by the helper when the stats file setting changes. Settings are reloaded to pick
-        /// up the new path, and a restart happens only if a run is active. startXmit returns early
-        /// while any transmitter still reports not stopped.
+        /// up the new path, and an active run is stopped and started again. The restart waits for
+        /// TransmitterStopped, because startXmit returns early while any transmitter still reports
+        /// not stopped.
         /// </summary>
         private void helper_InterruptTransmission()
         {
@@ -648,10 +653,11 @@ namespace SolviLixServer
 
             set.Load();
             this.monitorMsg("STATCREW XML FILE HAS BEEN UPDATED: " + set.filePath);
-            if (this.IsStopped() == false)
+            // HTTP mode has no transmitters, so IsStopped is always true there.
+            if (this.IsStopped() == false || set.httpmode && this.isTransmitting)
             {
+                this.TransmitterStopped += RestartTransmitter;
                 this.stopXmit(false);
-                this.startXmit();
             }
         }
 
@@ -669,7 +675,7 @@ namespace SolviLixServer
             }
 
             this.monitorMsg("Transmission has been stopped due to event change in StatCrew.");
-            if (this.IsStopped() == false)
+            if (this.IsStopped() == false || set.httpmode && this.isTransmitting)
             {
                 this.stopXmit(false);
             }
@@ -1204,7 +1210,8 @@ namespace SolviLixServer
         /// <summary>
         /// In FTP mode the stop is asynchronous: this asks every transmitter to stop, and teardown
         /// happens in t_TransmitterStopEvent. stopPressed is set first so a start error raised
-        /// meanwhile does not stop again, and isStopping ignores repeat clicks.
+        /// meanwhile does not stop again, and isStopping ignores repeat clicks. In HTTP mode the
+        /// stop is done at once and TransmitterStopped is raised here.
         /// </summary>
         public void stopXmit(bool e)
         {
@@ -1225,6 +1232,7 @@ namespace SolviLixServer
             else
             {
                 cancelStart();
+                OnStopped(EventArgs.Empty);
             }
         }
 
@@ -1775,10 +1783,11 @@ namespace SolviLixServer
                     if (this.isTransmitting)
                     {
                         this.watcher.EnableRaisingEvents = false;
-                        this.helper_StopTransmission();
                         // The restart waits for TransmitterStopped, because the stop completes
-                        // only when every transmitter has reported back.
+                        // only when every transmitter has reported back. It is hooked before the
+                        // stop, which in HTTP mode completes at once.
                         this.TransmitterStopped += RestartTransmitter;
+                        this.helper_StopTransmission();
                     }
                 }
 
@@ -2108,6 +2117,10 @@ namespace SolviLixServer
                         {
                             throw new Exception();
                         }
+                    }
+                    else
+                    {
+                        throw new Exception();
                     }
                 }
                 else

@@ -30,6 +30,22 @@ namespace Broadcastr.Tests
             return Ui.Get<FileSystemWatcher>(main, "watcher").EnableRaisingEvents && Ui.Get<List<Transmitter>>(main, "trans").TrueForAll(t => !t.IsStarting && !t.IsTransmitting);
         }
 
+        /// <summary>The timed event refresh, while the server gives destination 1 a new title.</summary>
+        private static void RefreshWithANewTitle(mainForm main)
+        {
+            string data = Path.Combine(Ui.StandIn, "data.xml");
+            string saved = File.ReadAllText(data);
+            try
+            {
+                File.WriteAllText(data, saved.Replace("<Title>Team Site FTP</Title>", "<Title>Team Site Live</Title>"));
+                Ui.Call(main, "EventConfigTimerElapsed", null, null);
+            }
+            finally
+            {
+                File.WriteAllText(data, saved);
+            }
+        }
+
         [Fact]
         public void FtpModeUploadsResendsOnChangeAndStops()
         {
@@ -51,9 +67,54 @@ namespace Broadcastr.Tests
             Assert.Contains("Exiting this program will stop transmitting stats", seen[0]);
             Assert.True(Transmitting(main));
 
+            // So does closing the window, and nothing else closes.
+            Form other = new Form();
+            other.Show();
+            FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            seen = Ui.Answering(DialogResult.No, () => Ui.Call(main, "mainForm_FormClosing", main, closing));
+            Assert.True(closing.Cancel);
+            Assert.Single(seen);
+            Assert.False(other.IsDisposed);
+            other.Dispose();
+
             Ui.Click(main, "stopBtn_Click");
             Assert.True(Ui.WaitFor(() => !Transmitting(main)));
             Assert.Equal("Start Transmitting", Ui.Get<Button>(main, "startBtn").Text);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void AnEmptyStatsFileCancelsTheStart()
+        {
+            string stats = Ui.StatsFile("G1", 30);
+            File.WriteAllText(stats, "");
+            mainForm main = LoadedMain(stats);
+            List<string> seen = Ui.Answering(DialogResult.OK, () => Ui.Click(main, "startBtn_Click"));
+            Assert.Contains("trouble accessing your StatCrew XML file", seen[0]);
+            Assert.False(Transmitting(main));
+            Assert.Equal("Start Transmitting", Ui.Get<Button>(main, "startBtn").Text);
+            Assert.True(Ui.Get<Button>(main, "btnWeb").Enabled);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void ANewStatsFileWhileTransmittingRestartsOnIt()
+        {
+            string stats = Ui.StatsFile("G1", 80);
+            mainForm main = LoadedMain(stats);
+            Ui.Click(main, "startBtn_Click");
+            Assert.True(Ui.WaitFor(() => Idle(main)));
+
+            string cloud = Path.Combine(Ui.StandIn, "ftp/cloud/cloud/101/101.xml");
+            string next = Path.Combine(Path.GetDirectoryName(stats), "next.xml");
+            File.WriteAllText(next, File.ReadAllText(stats).Replace("score=\"80\"", "score=\"81\""));
+            main.helper.set.filePath = next;
+            main.helper.set.Save();
+            Ui.Answering(DialogResult.OK, () => Ui.Call(main, "helper_InterruptTransmission"));
+            Assert.True(Ui.WaitFor(() => Transmitting(main) && Idle(main) && Ui.ReadOrEmpty(cloud).Contains("score=\"81\"")));
+
+            Ui.Click(main, "stopBtn_Click");
+            Assert.True(Ui.WaitFor(() => !Transmitting(main)));
             main.Dispose();
         }
 
@@ -86,18 +147,8 @@ namespace Broadcastr.Tests
             Ui.Click(main, "startBtn_Click");
             Assert.True(Ui.WaitFor(() => Idle(main)));
 
-            string data = Path.Combine(Ui.StandIn, "data.xml");
-            string saved = File.ReadAllText(data);
-            try
-            {
-                File.WriteAllText(data, saved.Replace("<Title>Team Site FTP</Title>", "<Title>Team Site Live</Title>"));
-                Ui.Call(main, "EventConfigTimerElapsed", null, null);
-                Assert.True(Ui.WaitFor(() => Transmitting(main) && Idle(main) && main.getLogText().Contains("Team Site Live - Upload successful!")));
-            }
-            finally
-            {
-                File.WriteAllText(data, saved);
-            }
+            RefreshWithANewTitle(main);
+            Assert.True(Ui.WaitFor(() => Transmitting(main) && Idle(main) && main.getLogText().Contains("Team Site Live - Upload successful!")));
             Assert.Contains("Event settings reloaded from server. Settings updated!", main.getLogText());
             Ui.Call(main, "stopEventConfigTimer");
             Ui.Click(main, "stopBtn_Click");
@@ -121,6 +172,14 @@ namespace Broadcastr.Tests
 
             Ui.StatsFile("G1", 43);
             Assert.True(Ui.WaitFor(() => Ui.ReadOrEmpty(received).Contains("score=\"43\"")));
+
+            // The timed refresh of a changed event restarts the run, which goes on sending.
+            Ui.Call(main, "setEventConfigTimer");
+            RefreshWithANewTitle(main);
+            Ui.Call(main, "stopEventConfigTimer");
+            Assert.True(Ui.WaitFor(() => Transmitting(main) && Ui.Get<FileSystemWatcher>(main, "watcher").EnableRaisingEvents));
+            Ui.StatsFile("G1", 45);
+            Assert.True(Ui.WaitFor(() => Ui.ReadOrEmpty(received).Contains("score=\"45\"")));
             Ui.Click(main, "stopBtn_Click");
             Assert.False(Transmitting(main));
             main.Dispose();
