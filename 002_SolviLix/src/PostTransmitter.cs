@@ -234,8 +234,8 @@ namespace SolviLix
         {
             try
             {
-                // Both flags are cleared at the start, so after a failure both stay false and only
-                // a success sets TransmitSuccessful.
+                // Both flags are cleared at the start; a success sets TransmitSuccessful and a
+                // failure TransmitFailed.
                 _transmitSuccessful = _transmitFailed = false; //clear states
 
                 //clear out old post data
@@ -265,6 +265,7 @@ namespace SolviLix
             {
                 // errorNum counts failures in a row; uploadSuccessful resets it to 0.
                 errorNum++;
+                _transmitFailed = true;
                 OnTransmitterLight(new TransmitterEventArgs(0, TransmitterEventArgs.Light.red, "Error - " + e.Message));
             }
         }
@@ -367,10 +368,8 @@ namespace SolviLix
             }
             catch(XmlException)
             {
-                // After a parse failure doc has no DocumentElement, so the name checks below
-                // throw. transmitFile then raises a second red light and counts an error.
-                OnTransmitterLight(new TransmitterEventArgs(0, TransmitterEventArgs.Light.red, "Server Response: " + poster.PostResponse));
-                
+                // transmitFile turns the red light on with the server's text and counts the error.
+                throw new Exception("Server Response: " + poster.PostResponse);
             }
 
             XmlNamespaceManager nameSpace = new XmlNamespaceManager(doc.NameTable);
@@ -384,6 +383,7 @@ namespace SolviLix
             //check the response for an error status
           if (doc.DocumentElement.Name == "BCSError")
           {
+              _transmitFailed = true;
               OnTransmitterLight(new TransmitterEventArgs(0, TransmitterEventArgs.Light.red, "Error - " +
                                                           doc.GetElementsByTagName("BCSError").Item(0).InnerText));
           }

@@ -712,17 +712,18 @@ namespace SolviLix
             {
     
                 WebRequest wr = WebRequest.Create(w);
-                HttpWebResponse response = (HttpWebResponse)wr.GetResponse();
-    
-                if (response != null && response.StatusCode == HttpStatusCode.OK)
+                using (HttpWebResponse response = (HttpWebResponse)wr.GetResponse())
                 {
-                    if (response.ContentLength < 0)
+                    if (response != null && response.StatusCode == HttpStatusCode.OK)
                     {
-                        return false;
-                    }
-                    else
-                    {
-                        return true;
+                        if (response.ContentLength < 0)
+                        {
+                            return false;
+                        }
+                        else
+                        {
+                            return true;
+                        }
                     }
                 }
                 
@@ -742,9 +743,10 @@ namespace SolviLix
         {
             try
             {
-                // Any live session is closed before reconnecting so settings apply to a fresh
-                // login. Failures here are only logged.
-                if (FTPConnected())
+                // Any open session, logged in or not, is closed before reconnecting so settings
+                // apply to a fresh login. A session whose login failed answers no NOOP, so
+                // FTPConnected alone misses it. Failures here are only logged.
+                if (FTPConnected() || ftpConn.IsConnected)
                 {
                     ftpConn.Close(true);
                 }

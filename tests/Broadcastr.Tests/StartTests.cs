@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using QuavaVik;
+using SolviLix;
 using SolviLixServer;
 using Xunit;
 
@@ -25,6 +26,10 @@ namespace Broadcastr.Tests
             Assert.StartsWith("Upgrade complete", seen[1]);
             Assert.Equal(1, new DrariNexSettings().statcrewType);
             Assert.Equal("http://api.scorefeed.example/ws/", set.webServiceAddress);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(Transmitter.checkService(set.webServiceAddress + "?command=ping"));
+            }
         }
 
         [Fact]
