@@ -66,6 +66,7 @@ namespace SolviLixServer
         private DrariNexHelpers.XmlInfo xmlinfo;
         private bool stopPressed;
         private bool isStopping;
+        private bool exiting;
         private int stopCount;
 
         public string Message
@@ -294,6 +295,11 @@ namespace SolviLixServer
         /// </summary>
         void mainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Application.Exit below raises FormClosing again, which has nothing more to do.
+            if (this.exiting)
+            {
+                return;
+            }
 
             if (this.trans != null && IsStopped() == false)
             {
@@ -313,6 +319,7 @@ namespace SolviLixServer
                 }
             }
             this.SaveSettings();
+            this.exiting = true;
             Application.Exit();
         }
 
