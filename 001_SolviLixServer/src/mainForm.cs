@@ -1129,6 +1129,13 @@ namespace SolviLixServer
 
             if (!isTransmitting)
             {
+                // A send still running when the last transmitter stopped held back the stop's
+                // teardown, which runs now that the send is done.
+                if (this.isStopping)
+                {
+                    this.t_TransmitterStopEvent(new TransmitterEventArgs("Last send finished."));
+                    return;
+                }
                 helper.PostScore();
                 // Waits DELAY_TIME (1.5 s), then compares the source's last-write time with the
                 // one recorded at the last copy. Equal means nothing arrived while sending, so the
