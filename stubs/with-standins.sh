@@ -10,6 +10,7 @@
 # Env: STANDIN_DIR is the work dir (default /tmp/broadcastr-standins). It holds data.xml (the
 #   working copy of stubs/data.xml, copied once so edits survive), received/, ftp/<user>/ and the
 #   logs webservice.log and ftpserver.log. STANDIN_FRESH=1 copies data.xml again.
+#   ALSA_CONFIG_PATH is set to stubs/asound.conf, the null sound device, for CMD.
 # Run it as root, because it binds ports 80 and 21 and edits /etc/hosts (it adds 127.0.0.1 for
 # www.google.com, api.scorefeed.example and backup.scorefeed.example, once).
 # Debian packages it needs: mono-runtime (mono-devel to build), curl and python3-pyftpdlib. The
@@ -91,5 +92,6 @@ if [ $# -eq 0 ]; then
     wait
     exit 0
 fi
+export ALSA_CONFIG_PATH="$HERE/asound.conf"
 "$@"
 exit $?
