@@ -49,18 +49,17 @@ namespace QuavaVik
 			this.DialogDefaultButton.Visible = false;
 			// Buttons are laid left to right from x=5 with 15 px gaps. Two 75-wide buttons land at
 			// 5 and 95, the panel becomes 185 wide and is placed at (360-185)/2 = 87.
-			int item = 5;
+			int left = 5;
 			if (buttons != null)
 			{
-				Button[] buttonArray = buttons;
-				for (int i = 0; i < (int)buttonArray.Length; i++)
+				for (int i = 0; i < buttons.Length; i++)
 				{
-					Button button = buttonArray[i];
-					button.Left = item;
+					Button button = buttons[i];
+					button.Left = left;
 					this.DialogButtonPanel.Controls.Add(button);
-					item = item + button.Width + 15;
+					left = left + button.Width + 15;
 				}
-				this.DialogButtonPanel.Width = item;
+				this.DialogButtonPanel.Width = left;
 				this.DialogButtonPanel.Left = (base.ClientSize.Width - this.DialogButtonPanel.Width) / 2;
 			}
 			this.InitializeForm();

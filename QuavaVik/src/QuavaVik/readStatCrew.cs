@@ -16,7 +16,7 @@ namespace QuavaVik
 
 		public string EventType;
 
-		private string SFile;
+		private string statCrewFile;
 
 		private IContainer components;
 
@@ -35,7 +35,7 @@ namespace QuavaVik
 		/// </summary>
 		public string GetStatCrewFile()
 		{
-			return this.SFile;
+			return this.statCrewFile;
 		}
 
 		public readStatCrew(DrariNexHelpers h)
@@ -89,8 +89,7 @@ namespace QuavaVik
 			// The lower-cased display name picks the settings file, e.g. "Ice Hockey" becomes "ice
 			// hockey".
 			string lower = this.boxEvent.SelectedItem.ToString().ToLower();
-			string iniPath = "";
-			iniPath = DrariNexHelpers.GetIniPath(lower);
+			string iniPath = DrariNexHelpers.GetIniPath(lower);
 			if (!this.ReadStatCrew(iniPath))
 			{
 				return;
@@ -103,12 +102,12 @@ namespace QuavaVik
 			if (File.Exists(file))
 			{
 				Ini.IniFile iniFile = new Ini.IniFile(file);
-				string str = iniFile.IniReadValue("LiveHtml", "CopyDir");
-				string str1 = iniFile.IniReadValue("LiveHtml", "XmlId");
+				string copyDir = iniFile.IniReadValue("LiveHtml", "CopyDir");
+				string xmlId = iniFile.IniReadValue("LiveHtml", "XmlId");
 				// Output path is CopyDir\XmlId.xml. With the suggested values below this gives
 				// "C:\xml\event.xml".
-				string str2 = string.Concat(str, "\\", str1, ".xml");
-				if (str == "")
+				string xmlFile = string.Concat(copyDir, "\\", xmlId, ".xml");
+				if (copyDir == "")
 				{
 					SystemSounds.Hand.Play();
 					if (MessageBox.Show("The Copy File target directory has been left blank in StatCrew Game Reports Live Setup. Would you like me to fill in a suggested folder for you? If you select no, you will need to manually enter a folder before you can begin transmitting live stats.", "Missing Setting in StatCrew", MessageBoxButtons.YesNo) == DialogResult.No)
@@ -118,12 +117,12 @@ namespace QuavaVik
 					iniFile.IniWriteValue("LiveHtml", "CopyDir", "C:\\xml");
 					// Read back after writing, so the path is built from what the settings file
 					// actually holds.
-					str = iniFile.IniReadValue("LiveHtml", "CopyDir");
-					str2 = string.Concat(str, "\\", str1, ".xml");
+					copyDir = iniFile.IniReadValue("LiveHtml", "CopyDir");
+					xmlFile = string.Concat(copyDir, "\\", xmlId, ".xml");
 				}
 				// Checked after CopyDir, so the rebuilt path below already holds the filled-in
 				// folder.
-				if (str1 == "")
+				if (xmlId == "")
 				{
 					SystemSounds.Hand.Play();
 					if (MessageBox.Show("The XML Filename has been left blank in StatCrew Game Reports Live Setup. Would you like me to fill in a suggested filename for you? If you select no, you will need to manually enter a filename before you can begin transmitting live stats.", "Missing Setting in StatCrew", MessageBoxButtons.YesNo) == DialogResult.No)
@@ -131,19 +130,19 @@ namespace QuavaVik
 						return false;
 					}
 					iniFile.IniWriteValue("LiveHtml", "XmlId", "event");
-					str1 = iniFile.IniReadValue("LiveHtml", "XmlId");
-					str2 = string.Concat(str, "\\", str1, ".xml");
+					xmlId = iniFile.IniReadValue("LiveHtml", "XmlId");
+					xmlFile = string.Concat(copyDir, "\\", xmlId, ".xml");
 				}
 				// A missing folder is offered for creation but never stops the read. The path is
 				// stored and true is returned whether the user declines or creation throws.
-				if (!Directory.Exists(str))
+				if (!Directory.Exists(copyDir))
 				{
 					SystemSounds.Hand.Play();
-					if (MessageBox.Show(string.Concat("The StatCrew XML output folder you set in Live Settings, ", str, ", does not exist. Create it?"), "StatCrew Live Settings", MessageBoxButtons.YesNo) == DialogResult.Yes)
+					if (MessageBox.Show(string.Concat("The StatCrew XML output folder you set in Live Settings, ", copyDir, ", does not exist. Create it?"), "StatCrew Live Settings", MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
 						try
 						{
-							Directory.CreateDirectory(str);
+							Directory.CreateDirectory(copyDir);
 							MessageBox.Show("Your new output folder has been created. Before transmitting, you will need to make sure StatCrew generates an XML file.\r\nIn Game Reports, from the 'Live Setup' menu, select 'Send Stats Files.'");
 						}
 						catch (Exception)
@@ -152,10 +151,10 @@ namespace QuavaVik
 						}
 					}
 				}
-				this.SFile = str2;
+				this.statCrewFile = xmlFile;
 				return true;
 			}
-			// No settings file for this sport, so SFile keeps its previous value.
+			// No settings file for this sport, so statCrewFile keeps its previous value.
 			this.helper.NoStatCrewMessage();
 			return false;
 		}
@@ -201,9 +200,7 @@ namespace QuavaVik
 			this.boxEvent.AutoCompleteMode = AutoCompleteMode.Suggest;
 			this.boxEvent.AutoCompleteSource = AutoCompleteSource.ListItems;
 			this.boxEvent.FormattingEnabled = true;
-			ComboBox.ObjectCollection objectCollection = this.boxEvent.Items;
-            object[] objArray = new object[] { "Football", "Basketball", "Baseball/Softball", "Volleyball", "Soccer/Field Hockey", "Ice Hockey", "Lacrosse" };
-			objectCollection.AddRange(objArray);
+			this.boxEvent.Items.AddRange(new object[] { "Football", "Basketball", "Baseball/Softball", "Volleyball", "Soccer/Field Hockey", "Ice Hockey", "Lacrosse" });
 			this.boxEvent.Location = new Point(15, 35);
 			this.boxEvent.Name = "boxEvent";
 			this.boxEvent.Size = new Size(266, 21);
