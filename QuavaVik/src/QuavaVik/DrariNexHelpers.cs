@@ -63,7 +63,7 @@ namespace QuavaVik {
         public string graphicFile = "";
         public int ftpDestinations = 7;
 
-        private System.Diagnostics.TextWriterTraceListener tr2;
+        private System.Diagnostics.TextWriterTraceListener errorListener;
         private System.ComponentModel.IContainer components;
         private Label lblTxt1;
         private Label lblTxt3;
@@ -320,7 +320,7 @@ namespace QuavaVik {
             openFile.InitialDirectory = intialfile;
             DialogResult result = openFile.ShowDialog();
             if (result == DialogResult.OK) {
-                return openFile.FileName.ToString();
+                return openFile.FileName;
             }
             return "";
         }
@@ -333,8 +333,8 @@ namespace QuavaVik {
             try {
                 epath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\" + DateTime.UtcNow.Ticks + "ErrorOutput.txt";
 
-                tr2 = new System.Diagnostics.TextWriterTraceListener(System.IO.File.CreateText(epath));
-                System.Diagnostics.Debug.Listeners.Add(tr2);
+                errorListener = new System.Diagnostics.TextWriterTraceListener(System.IO.File.CreateText(epath));
+                System.Diagnostics.Debug.Listeners.Add(errorListener);
             } catch (System.Exception) {
                 //squelch
             }
@@ -385,16 +385,16 @@ namespace QuavaVik {
 
             if (System.IO.File.Exists(pth)) {
                 Ini.IniFile myIni = new Ini.IniFile(pth);
-                string willitbecrap = "c:\\xml";
-                if (!Directory.Exists(willitbecrap)) {
+                string copyDir = "c:\\xml";
+                if (!Directory.Exists(copyDir)) {
                     //manually create C:\xml
                     try {
 
-                        System.IO.Directory.CreateDirectory(willitbecrap);
+                        System.IO.Directory.CreateDirectory(copyDir);
                         System.Windows.Forms.MessageBox.Show("Your new output folder has been created. Before transmitting, you will need to make sure StatCrew generates an XML file.\r\nIn Game Reports, from the 'Live Setup' menu, select 'Send Stats Files.'");
 
                     } catch (Exception) {
-                        willitbecrap = "c:";
+                        copyDir = "c:";
                     }
                 }
 
@@ -405,7 +405,7 @@ namespace QuavaVik {
                 myIni.IniWriteValue("LiveHtml", "AutoCopy", "Y");
                 myIni.IniWriteValue("LiveHtml", "AutoCopyHtml", "N");
                 myIni.IniWriteValue("LiveHtml", "AutoCopyXml", "Y");
-                myIni.IniWriteValue("LiveHtml", "CopyDir", willitbecrap);
+                myIni.IniWriteValue("LiveHtml", "CopyDir", copyDir);
                 myIni.IniWriteValue("LiveHtml", "XmlFormat", "Y");
 
                 if ((String.IsNullOrEmpty(myIni.IniReadValue("LiveHtml", "XmlId"))) || myIni.IniReadValue("LiveHtml", "XmlID").Length > 8 || set.firstrun) {
@@ -529,34 +529,34 @@ namespace QuavaVik {
         private String UpdateLegacyFile() {
             if (System.IO.File.Exists(eventFile)) {
                 Ini.IniFile myIni = new Ini.IniFile(eventFile);
-                String cpy = myIni.IniReadValue("LiveHtml","CopyDir");
-                String xmlid = myIni.IniReadValue("LiveHtml", "XmlId");
-                String fin = cpy+"\\"+xmlid+".xml";
-                if (cpy == "") {
+                String copyDir = myIni.IniReadValue("LiveHtml","CopyDir");
+                String xmlId = myIni.IniReadValue("LiveHtml", "XmlId");
+                String xmlFile = copyDir+"\\"+xmlId+".xml";
+                if (copyDir == "") {
                     System.Media.SystemSounds.Hand.Play();
                     DialogResult result =MessageBox.Show("The Copy File target directory has been left blank in StatCrew Game Reports Live Setup. Would you like me to fill in a suggested folder for you? If you select no, you will need to manually enter a folder before you can begin transmitting live stats.", "Missing Setting in StatCrew", MessageBoxButtons.YesNo);
                     if (result == System.Windows.Forms.DialogResult.No) return "";
                     myIni.IniWriteValue("LiveHtml", "CopyDir", "C:\\xml");
-                    cpy = myIni.IniReadValue("LiveHtml", "CopyDir");
-                    fin = cpy + "\\" + xmlid + ".xml";
+                    copyDir = myIni.IniReadValue("LiveHtml", "CopyDir");
+                    xmlFile = copyDir + "\\" + xmlId + ".xml";
                 }
 
-                if (xmlid == "") {
+                if (xmlId == "") {
                     System.Media.SystemSounds.Hand.Play();
                     DialogResult result = MessageBox.Show("The XML Filename has been left blank in StatCrew Game Reports Live Setup. Would you like me to fill in a suggested filename for you? If you select no, you will need to manually enter a filename before you can begin transmitting live stats.", "Missing Setting in StatCrew", MessageBoxButtons.YesNo);
                     if (result == System.Windows.Forms.DialogResult.No) return "";
                     myIni.IniWriteValue("LiveHtml", "XmlId", "event");
-                    xmlid = myIni.IniReadValue("LiveHtml", "XmlId");
-                    fin = cpy + "\\" + xmlid + ".xml";
+                    xmlId = myIni.IniReadValue("LiveHtml", "XmlId");
+                    xmlFile = copyDir + "\\" + xmlId + ".xml";
                 }
 
-                if (!Directory.Exists(cpy)) {
+                if (!Directory.Exists(copyDir)) {
                     System.Media.SystemSounds.Hand.Play();
-                    DialogResult result=MessageBox.Show("The StatCrew XML output folder you set in Live Settings, " + cpy + ", does not exist. Create it?","StatCrew Live Settings",MessageBoxButtons.YesNo);
+                    DialogResult result=MessageBox.Show("The StatCrew XML output folder you set in Live Settings, " + copyDir + ", does not exist. Create it?","StatCrew Live Settings",MessageBoxButtons.YesNo);
                     if (result == System.Windows.Forms.DialogResult.Yes) {
                         //create the directory
                         try {
-                            System.IO.Directory.CreateDirectory(cpy);
+                            System.IO.Directory.CreateDirectory(copyDir);
                             System.Windows.Forms.MessageBox.Show("Your new output folder has been created. Before transmitting, you will need to make sure StatCrew generates an XML file.\r\nIn Game Reports, from the 'Live Setup' menu, select 'Send Stats Files.'");
                         } catch (Exception) {
                             System.Windows.Forms.MessageBox.Show("Error creating folder. You may not have sufficient permissions.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -564,7 +564,7 @@ namespace QuavaVik {
                     }
                 }
 
-                return fin;
+                return xmlFile;
             }
             NoStatCrewMessage();
             return "";
@@ -580,10 +580,10 @@ namespace QuavaVik {
             
 
             Ini.IniFile myIni = new Ini.IniFile(eventFile);
-            string cpy = myIni.IniReadValue("LiveHtml", "CopyDir");
-            string xmlid = myIni.IniReadValue("LiveHtml", "XmlId");
-            string fin = cpy + "\\" + xmlid + ".xml";
-            if (fin != set.filePath) {
+            string copyDir = myIni.IniReadValue("LiveHtml", "CopyDir");
+            string xmlId = myIni.IniReadValue("LiveHtml", "XmlId");
+            string xmlFile = copyDir + "\\" + xmlId + ".xml";
+            if (xmlFile != set.filePath) {
                 
                 String fullpath = UpdateLegacyFile();
                 if (!String.IsNullOrEmpty(fullpath)) {
@@ -653,13 +653,13 @@ namespace QuavaVik {
                 eventNode.InnerText = EventId;
 
                 XmlElement completeNode = xDoc.CreateElement("Complete");
-                completeNode.InnerText = Convert.ToInt64(Convert.ToBoolean(complete)).ToString();
+                completeNode.InnerText = Convert.ToInt64(complete).ToString();
 
                 XmlElement archiveNode = xDoc.CreateElement("Archive");
-                archiveNode.InnerText = Convert.ToInt64(Convert.ToBoolean(archived)).ToString();
+                archiveNode.InnerText = Convert.ToInt64(archived).ToString();
 
                 XmlElement distributeNode = xDoc.CreateElement("Distribute");
-                distributeNode.InnerText = Convert.ToInt64(Convert.ToBoolean(distribute)).ToString();
+                distributeNode.InnerText = Convert.ToInt64(distribute).ToString();
                 
                 responseNode.AppendChild(methodNode);
                 responseNode.AppendChild(userNode);
@@ -1037,8 +1037,6 @@ namespace QuavaVik {
                     if (httpPost.PostSuccessful == HttpPost.SuccessfulPost.Success) {
                         XmlDocument recDoc = new XmlDocument();
                         recDoc.LoadXml(httpPost.PostResponse);
-                        XmlNamespaceManager namespaceManager = new XmlNamespaceManager(recDoc.NameTable);
-
                         if (recDoc.DocumentElement.Name == "BCSResponse") {
                             MessageBox.Show("Log file was successfully submitted!", "Success");
                         }
@@ -1257,21 +1255,21 @@ namespace QuavaVik {
         public int GetStatCrewVersion() {
             set.Load();
             DialogResult result;
-            Button b = new Button();
-            b.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            b.Name = "LegacyButton";
-            b.Size = new Size(90, 32);
-            b.Text = "Yes";
-            b.DialogResult = DialogResult.Yes;
+            Button yesButton = new Button();
+            yesButton.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            yesButton.Name = "LegacyButton";
+            yesButton.Size = new Size(90, 32);
+            yesButton.Text = "Yes";
+            yesButton.DialogResult = DialogResult.Yes;
 
-            Button b2 = new Button();
-            b2.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            b2.Name = "LegacyButton";
-            b2.Size = new Size(120, 32);
-            b2.Text = "No";
-            b2.DialogResult = DialogResult.No;
+            Button noButton = new Button();
+            noButton.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            noButton.Name = "LegacyButton";
+            noButton.Size = new Size(120, 32);
+            noButton.Text = "No";
+            noButton.DialogResult = DialogResult.No;
 
-            Button[] buttons = { b, b2 };
+            Button[] buttons = { yesButton, noButton };
 
             DialogForm df = new DialogForm("Are you using StatCrew Legacy (DOS) and scoring on this computer? \n\r If you are using XP Virtual Machine in a separate desktop, select no. Also select no for StatCrew Sync and NextGen, DakStats, Varsity Systems, and others.\n\r If you are using NCAA LiveStats (Genius), please install and use the DrariNex GCaster app.", "StatCrew version", buttons);
             result = df.ShowDialog();
@@ -1301,7 +1299,7 @@ namespace QuavaVik {
                 methodNode.InnerText = "postScore";
 
                 XmlElement eventNode = xDoc.CreateElement("EventID");
-                eventNode.InnerText = EventId.ToString();
+                eventNode.InnerText = EventId;
 
                 responseNode.AppendChild(methodNode);
                 responseNode.AppendChild(userNode);
@@ -1566,7 +1564,7 @@ namespace QuavaVik {
                     newNode.SetAttribute("gameid", gtid);
 
                     if (xDoc.SelectSingleNode("//" + eventType) != null) {
-                        xDoc.SelectSingleNode("//" + eventType).PrependChild((XmlNode)newNode);
+                        xDoc.SelectSingleNode("//" + eventType).PrependChild(newNode);
                         xDoc.Save(file);
                     } else {
                         return "Alternate ID not added to file. XML sport may not match sport of loaded event.";
