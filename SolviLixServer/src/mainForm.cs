@@ -468,8 +468,7 @@ namespace SolviLixServer
                 trans.Clear();
                 // Each run gets a fresh random temp name, which is deleted again on stop or
                 // cancel.
-                string randomFilename = Path.GetRandomFileName();
-                tempfile = helper.GetTempPath() + randomFilename;
+                tempfile = helper.GetTempPath() + Path.GetRandomFileName();
                 try
                 {
                     if (File.Exists(tempfile))
@@ -520,7 +519,6 @@ namespace SolviLixServer
                 }
 
                 // Snapshot of the game identity that DoTransmission checks each update against.
-                xmlinfo = null;
                 xmlinfo = helper.GetEventXmlID(tempfile);
                 string gamestatus = helper.AddGametrackerToXml(tempfile, true);
                 if (gamestatus != "")
@@ -540,8 +538,8 @@ namespace SolviLixServer
                         FTPInfo ftpCloud = new FTPInfo(set.ftpAddress[0], set.username[0], set.password[0], tempfile, set.ftpPath[0], set.ftpFile[0], true, true);
                         // The cloud row passes true for both trailing FTPInfo flags, where the
                         // other rows pass getFtpPassive(i). Its connection and light index is 0.
-                        TransmitterSettings ecstsCloud = new TransmitterSettings(listXmit.GetItemText(listXmit.Items[0]), 0, set.logging, set.logfile, false);
-                        trans.Add(new Transmitter(ftpCloud, ecstsCloud));
+                        TransmitterSettings cloudSettings = new TransmitterSettings(listXmit.GetItemText(listXmit.Items[0]), 0, set.logging, set.logfile, false);
+                        trans.Add(new Transmitter(ftpCloud, cloudSettings));
                         this.GoConnectLight(0);
                     }
 
@@ -552,8 +550,8 @@ namespace SolviLixServer
                         if (listXmit.GetItemChecked(i))
                         {
                             FTPInfo ftp = new FTPInfo(set.ftpAddress[i], set.username[i], set.password[i], tempfile, set.ftpPath[i], set.ftpFile[i], set.getFtpPassive(i));
-                            TransmitterSettings ecsts = new TransmitterSettings(listXmit.GetItemText(listXmit.Items[i]), i, set.logging, set.logfile, set.getZzz(i));
-                            trans.Add(new Transmitter(ftp, ecsts));
+                            TransmitterSettings ftpSettings = new TransmitterSettings(listXmit.GetItemText(listXmit.Items[i]), i, set.logging, set.logfile, set.getZzz(i));
+                            trans.Add(new Transmitter(ftp, ftpSettings));
                             this.GoConnectLight(i);
                         }
                     }
@@ -1075,9 +1073,9 @@ namespace SolviLixServer
                 // derives from it. It covers a missing source and a source still empty after
                 // createStatsCopy's second look. It waits 10 s and runs the whole pass again as a
                 // nested call.
-                monitorMsg(e.Message + " Waiting " + 10 + " seconds and trying again...");
+                monitorMsg(e.Message + " Waiting " + CONNECTIONLOST_TIME + " seconds and trying again...");
                 GoYellowLight(0);
-                Thread.Sleep(10000);
+                Thread.Sleep(CONNECTIONLOST_TIME * 1000);
                 DoTransmission();
             }
             catch (IOException ioex)
