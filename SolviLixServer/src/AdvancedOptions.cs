@@ -171,20 +171,20 @@ namespace SolviLixServer
                 dataGrid.Rows.Add(this.main.ftpDestinations - 1);
                 for (int i = 0; i < this.main.ftpDestinations - 1; i++)
                 {
-                    int myvar = i + 1;
+                    int index = i + 1;
                     // Rows.Add(count) adds that many empty rows, so rows 0 to count - 1 exist here
                     // to be filled.
                     DataGridViewRow row = dataGrid.Rows[i];
                     // The cell order must match the grid's column order: title, server, folder,
                     // file name, user, password, passive, ZZZ. The last column is not filled here.
-                    row.Cells[0].Value = set.ftpTitle[myvar];
-                    row.Cells[1].Value = set.ftpAddress[myvar];
-                    row.Cells[2].Value = set.ftpPath[myvar];
-                    row.Cells[3].Value = set.ftpFile[myvar];
-                    row.Cells[4].Value = set.username[myvar];
-                    row.Cells[5].Value = set.password[myvar];
-                    row.Cells[6].Value = set.getFtpPassive(myvar);
-                    row.Cells[7].Value = set.getZzz(myvar);
+                    row.Cells[0].Value = set.ftpTitle[index];
+                    row.Cells[1].Value = set.ftpAddress[index];
+                    row.Cells[2].Value = set.ftpPath[index];
+                    row.Cells[3].Value = set.ftpFile[index];
+                    row.Cells[4].Value = set.username[index];
+                    row.Cells[5].Value = set.password[index];
+                    row.Cells[6].Value = set.getFtpPassive(index);
+                    row.Cells[7].Value = set.getZzz(index);
 
                 }
             }
