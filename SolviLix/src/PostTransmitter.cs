@@ -372,8 +372,6 @@ namespace SolviLix
                 throw new Exception("Server Response: " + poster.PostResponse);
             }
 
-            XmlNamespaceManager nameSpace = new XmlNamespaceManager(doc.NameTable);
-
             //check the response for an ok status
             if (doc.DocumentElement.Name == "BCSResponse")
             {

@@ -545,9 +545,8 @@ namespace SolviLix
 
             try
             {
-                // NOOP is a cheap round trip. The reply object is not used; only whether the
-                // command throws matters.
-                EnterpriseDT.Net.Ftp.FTPReply reply =  ftpConn.InvokeFTPCommand("NOOP", "200");
+                // NOOP is a cheap round trip; only whether the command throws matters.
+                ftpConn.InvokeFTPCommand("NOOP", "200");
                 return true;
             }
             catch
@@ -791,7 +790,7 @@ namespace SolviLix
                         // In passive mode a PASV command is sent once after connecting and a 227
                         // reply is expected. If it fails, the exception makes this method return
                         // false.
-                        EnterpriseDT.Net.Ftp.FTPReply reply = ftpConn.InvokeFTPCommand("PASV", "227");
+                        ftpConn.InvokeFTPCommand("PASV", "227");
                     }
                     return true;
                 }
@@ -800,7 +799,7 @@ namespace SolviLix
             {
                 this.Error = true;
                 Logger(ex);
-                this.OnTransmitterMessage(new TransmitterEventArgs(set.connectionname + " - Error - Remote FTP Server sent error message: " + ex.Message.ToString()));
+                this.OnTransmitterMessage(new TransmitterEventArgs(set.connectionname + " - Error - Remote FTP Server sent error message: " + ex.Message));
                 return false;
             }
             // Reached when the post-login NOOP check fails without an exception.

@@ -87,7 +87,7 @@ namespace QuavaVik
         {
             get
             {
-                return Convert.ToInt32(_ftpDestinations);
+                return _ftpDestinations;
             }
             set
             {
@@ -632,10 +632,9 @@ namespace QuavaVik
                 catch
                 {
                     // If all else fails in a desktop application, try prompting the user for a path
-                    string promptDialog;
                     // The prompt runs only when the desktop attempt throws, not when TestPath
                     // simply returns false. The settings file goes into the folder it returns.
-                    promptDialog = promptForPath();
+                    string promptDialog = promptForPath();
                     if (String.Empty != promptDialog)
                     {
                         return promptDialog + "\\" + file;
@@ -795,7 +794,7 @@ namespace QuavaVik
                     // Only the three checkbox arrays are guarded against null, and they are
                     // written as empty text. getActive, getZzz and getFtpPassive read that empty
                     // text back as false.
-                    active[i].InnerText = _active[i] != null ? _active[i].ToString() : "";
+                    active[i].InnerText = _active[i] != null ? _active[i] : "";
                     xEl.AppendChild(active[i]);
 
                     ftpTitle[i] = xmlDoc.CreateElement("ftpTitle" + destinationDescriptor);
@@ -823,11 +822,11 @@ namespace QuavaVik
                     xEl.AppendChild(ftpPassword[i]);
 
                     ftpPassive[i] = xmlDoc.CreateElement("ftpPassive" + destinationDescriptor);
-                    ftpPassive[i].InnerText = _ftpPassive[i] != null ? _ftpPassive[i].ToString() : "";
+                    ftpPassive[i].InnerText = _ftpPassive[i] != null ? _ftpPassive[i] : "";
                     xEl.AppendChild(ftpPassive[i]);
 
                     zzz[i] = xmlDoc.CreateElement("zzz" + destinationDescriptor);
-                    zzz[i].InnerText = _zzz[i] != null ? _zzz[i].ToString() : "";
+                    zzz[i].InnerText = _zzz[i] != null ? _zzz[i] : "";
                     xEl.AppendChild(zzz[i]);
                 }
 
